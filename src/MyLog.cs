@@ -1,0 +1,7 @@
+public static class MyLog
+{
+    public static void LogError(object message)
+    {
+        System.Console.Error.WriteLine(message);
+    }
+}

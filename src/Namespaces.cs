@@ -1,0 +1,3 @@
+namespace GameClient { }
+namespace ProtoTable { }
+namespace AutoLocalization { }

@@ -78,7 +78,7 @@ public static class Player
     /// <summary>Each active object: its path, local position, and the label text or sprite name it shows.</summary>
     private static void Show(Transform t, string path, TextWriter output)
     {
-        if (!t.gameObject.activeSelf)
+        if (!t.gameObject.activeInHierarchy)
         {
             return;
         }

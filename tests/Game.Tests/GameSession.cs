@@ -71,9 +71,9 @@ public static class GameSession
     }
 
     /// <summary>The rank a row or the self panel shows: a medal floor for 1-3, else its digit sprites.</summary>
-    public static int Rank(string[] output, string row, string prefix = "")
+    public static int Rank(string[] output, string row, string prefix = "", string floorName = null)
     {
-        string floor = Shown(output, row + "/" + prefix + "ranknumfloor");
+        string floor = Shown(output, row + "/" + (floorName ?? prefix + "ranknumfloor"));
         int medal = Array.IndexOf(new[] { "list_first", "list_second", "list_third" }, floor) + 1;
         if (medal > 0)
         {

@@ -47,6 +47,12 @@ public class GameMain : MonoBehaviour
 
     void Update()
     {
+        Tick();
+    }
+
+    /// <summary>A frame's work besides the behaviours': messages, callbacks, open screens.</summary>
+    public static void Tick()
+    {
         NetworkClient.GetNetworkClient().ProcessMessages();
         SingletonObject<UnityCallBackManager>.GetInst().Update();
         foreach (BaseMediator mediator in BaseMediator.OpenMediators.ToArray())

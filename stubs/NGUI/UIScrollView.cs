@@ -163,7 +163,7 @@ public class UIDragScrollView : MonoBehaviour
     }
 }
 
-/// <summary>Moves a scroll view's panel to a target over frames, closing strength-th of the gap a second.</summary>
+/// <summary>Moves a scroll view's panel (and against it, its clip) to a target over frames.</summary>
 public class SpringPanel : MonoBehaviour
 {
     public Vector3 target;
@@ -183,14 +183,11 @@ public class SpringPanel : MonoBehaviour
         Vector3 gap = target - transform.localPosition;
         float part = 1f - (float)System.Math.Exp(-strength * Time.deltaTime);
         Vector3 step = gap.magnitude < 0.5f ? gap : gap * part;
-        UIScrollView view = GetComponent<UIScrollView>();
-        if (view != null)
+        transform.localPosition = transform.localPosition + step;
+        UIPanel panel = GetComponent<UIPanel>();
+        if (panel != null)
         {
-            view.MoveRelative(step);
-        }
-        else
-        {
-            transform.localPosition = transform.localPosition + step;
+            panel.clipOffset = new Vector2(panel.clipOffset.x - step.x, panel.clipOffset.y - step.y);
         }
         if ((target - transform.localPosition).magnitude < 0.01f)
         {

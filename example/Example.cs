@@ -12,6 +12,7 @@ public static class Example
     {
         RankServer server = new RankServer(0, Path.Combine(AppContext.BaseDirectory, "players.txt"), 10152);
         FriendRanking(server.Port, Console.Out);
+        Relics(Console.Out);
     }
 
     /// <summary>Frames of 1/50 s, each with GameMain's own work.</summary>
@@ -40,9 +41,12 @@ public static class Example
         }
         UILabel label = t.GetComponent<UILabel>();
         UISprite sprite = t.GetComponent<UISprite>();
-        if (label != null || (sprite != null && sprite.spriteName != null))
+        UITexture texture = t.GetComponent<UITexture>();
+        UIProgressBar bar = t.GetComponent<UIProgressBar>();
+        string value = label != null ? label.text : sprite != null ? sprite.spriteName : texture != null && texture.mainTexture ? texture.mainTexture.name : bar != null ? bar.value.ToString("0.00") : null;
+        if (value != null)
         {
-            shown.Add(t.gameObject.name + "=" + (label != null ? label.text : sprite.spriteName));
+            shown.Add(t.gameObject.name + "=" + value);
         }
         for (int i = 0; i < t.childCount; i++)
         {
@@ -105,6 +109,50 @@ public static class Example
         output.WriteLine("The top row's button:");
         Print(output, GameObject.Find("PlayerBaseInforMediator"));
         Print(output, GameObject.Find("RankInfoMediator"));
+    }
+
+    /// <summary>Two relic entries in the carousel, one open and one not, clicked off and on the centre.</summary>
+    public static void Relics(TextWriter output)
+    {
+        SingletonObject<PYXItemManager>.GetInst().SetRelics(1, 30, true);
+        SingletonObject<PYXItemManager>.GetInst().SetRelics(2, 50, false);
+        RelicsMediator carousel = SingletonObject<RelicsMediator>.GetInst();
+        carousel.Open();
+        CDynamicComponent grid = new CDynamicComponent(GameObject.Find("RelicsMediator/relicslist/relicsgrid"));
+        DataTable.CStaticDownload<CReliceLoader> table = SingletonObject<DataTable.CStaticDownload<CReliceLoader>>.GetInst();
+        RelicsComponent open = new RelicsComponent(grid, table.GetStaticInfo(1));
+        RelicsComponent closed = new RelicsComponent(grid, table.GetStaticInfo(2));
+        closed.SetPosition(new Vector3(300, 0));
+        output.WriteLine("Relic entries:");
+        Print(output, open.GetRelicsGameObject());
+        Print(output, closed.GetRelicsGameObject());
+
+        UICamera.Click(closed.transform.Find("relicsclick").gameObject);
+        Frames(1);
+        output.WriteLine("Clicked off the centre, " + closed.GetRelicsGameObject().name + " centred: " + carousel.ScrollView.isCenter(closed.transform));
+        UICamera.Click(closed.transform.Find("relicsclick").gameObject);
+        Frames(0.1f);
+        output.WriteLine("Clicked on the centre, a relic not open:");
+        Print(output, GameObject.Find("PopFrameMediator"));
+        UICamera.Click(GameObject.Find("PopFrameMediator/ok"));
+
+        UICamera.Click(open.transform.Find("relicsclick").gameObject);
+        Frames(2);
+        UICamera.Click(open.transform.Find("relicsclick").gameObject);
+        Frames(0.5f);
+        output.WriteLine("Clicked on the centre, an open relic: carousel shown " + carousel.IsOpen + ", upgrade view:");
+        Print(output, GameObject.Find("RelicsUpLevelMediator"));
+        Transform model = GameObject.Find("RelicsLoading/relic_1").transform;
+        float before = model.localRotation.y;
+        Frames(0.5f);
+        output.WriteLine("The relic turns: rotation y " + before.ToString("0.000") + " -> " + model.localRotation.y.ToString("0.000"));
+
+        closed.ChangeInfo(table.GetStaticInfo(3));
+        output.WriteLine("ChangeInfo to another relic:");
+        Print(output, closed.GetRelicsGameObject());
+        closed.Release();
+        open.Release();
+        output.WriteLine("Released, models left: " + (GameObject.Find("PYXLoading") != null));
     }
 
     private static void PrintRows(TextWriter output, GameObject grid)

@@ -1,46 +1,51 @@
 using UnityEngine;
 
 /// <summary>
-/// A player's model set up for the UI: a root object holding the model (its job, clothes and
+/// A model set up for the UI: a root object holding the model (its job, clothes and
 /// weapon as blank placeholders, there being no art here) and a camera that renders it into a
 /// texture for a CUITexture.
 /// </summary>
 public class AvatarLoading
 {
-    private readonly bool m_bRenderToTexture;
+    /// <summary>Whether the model casts a shadow: drawing it is the renderer's.</summary>
+    private readonly bool m_bCastShadow;
     private GameObject m_root;
     private GameObject m_model;
     private Transform m_camera;
     private RenderTexture m_texture;
     private CUITexture m_uiTexture;
 
-    public AvatarLoading(bool renderToTexture)
+    public AvatarLoading(bool castShadow)
     {
-        m_bRenderToTexture = renderToTexture;
+        m_bCastShadow = castShadow;
     }
 
     public void Init()
     {
-        m_root = new GameObject("AvatarLoading");
+        m_root = new GameObject(GetType().Name);
         m_camera = new GameObject("AvatarCamera").transform;
         m_camera.parent = m_root.transform;
         m_camera.gameObject.AddComponent<Camera>();
-        if (m_bRenderToTexture)
-        {
-            m_texture = new RenderTexture(512, 512);
-        }
+        m_texture = new RenderTexture(512, 512);
     }
 
     public void CreateAvatar(string stage, uint job, uint clothes, uint weapon)
     {
-        m_model = new GameObject("avatar_" + job);
+        CreateModel("avatar_" + job, "clothes_" + clothes, "weapon_" + weapon);
+        m_texture.name = m_model.name + "_" + clothes + "_" + weapon;
+    }
+
+    /// <summary>The model object and its parts, named for what they would show.</summary>
+    protected Transform CreateModel(string name, params string[] parts)
+    {
+        m_model = new GameObject(name);
         m_model.transform.parent = m_root.transform;
-        new GameObject("clothes_" + clothes).transform.parent = m_model.transform;
-        new GameObject("weapon_" + weapon).transform.parent = m_model.transform;
-        if (m_texture != null)
+        foreach (string part in parts)
         {
-            m_texture.name = m_model.name + "_" + clothes + "_" + weapon;
+            new GameObject(part).transform.parent = m_model.transform;
         }
+        m_texture.name = name;
+        return m_model.transform;
     }
 
     public void SetPosition(Vector3 position)

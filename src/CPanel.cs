@@ -6,7 +6,7 @@ using UnityEngine;
 
 /// <summary>
 /// A view's root object. Its objects are read from Resources/Views/NAME.txt, one a line:
-/// "path kind x y" then by kind: sprite W H NAME, label W H TEXT, texture W H, panel DEPTH [CX CY CW CH]
+/// "path kind x y" then by kind: sprite W H NAME, label W H TEXT, texture W H, bar W H, panel DEPTH [CX CY CW CH]
 /// (the clip region), obj. Missing parents of a path are made at 0,0.
 /// </summary>
 public class CPanel : CElementBase
@@ -46,6 +46,7 @@ public class CPanel : CElementBase
                 case "sprite": Size(t.gameObject.AddComponent<UISprite>(), f).spriteName = rest; break;
                 case "label": Size(t.gameObject.AddComponent<UILabel>(), f).text = rest ?? ""; break;
                 case "texture": Size(t.gameObject.AddComponent<UITexture>(), f); break;
+                case "bar": Size(t.gameObject.AddComponent<UIProgressBar>(), f); break;
                 case "panel":
                     UIPanel p = t.gameObject.AddComponent<UIPanel>();
                     p.depth = (int)Num(f[4]);

@@ -8,6 +8,6 @@ public class CProgressBar : CElementBase
 
     public void SetValue(float value)
     {
-        throw new System.NotImplementedException();
+        ElementObj.GetComponent<UIProgressBar>().value = value;
     }
 }

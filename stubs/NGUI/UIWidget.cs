@@ -86,3 +86,9 @@ public static class RealTime
 {
     public static float deltaTime { get { return Time.deltaTime; } }
 }
+
+/// <summary>A bar filled to value, 0 to 1.</summary>
+public class UIProgressBar : UIWidget
+{
+    public float value;
+}

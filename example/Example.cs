@@ -13,6 +13,8 @@ public static class Example
         RankServer server = new RankServer(0, Path.Combine(AppContext.BaseDirectory, "players.txt"), 10152);
         FriendRanking(server.Port, Console.Out);
         Relics(Console.Out);
+        Awards(Console.Out);
+        Prompts(Console.Out);
     }
 
     /// <summary>Frames of 1/50 s, each with GameMain's own work.</summary>
@@ -153,6 +155,72 @@ public static class Example
         closed.Release();
         open.Release();
         output.WriteLine("Released, models left: " + (GameObject.Find("PYXLoading") != null));
+    }
+
+    /// <summary>Each award panel shown: its icon, the icon's size, the text and the text's alpha.</summary>
+    private static void PrintAwards(TextWriter output, string when)
+    {
+        Transform layer = GameObject.Find("SystemAwardMediator/publicaward").transform;
+        output.WriteLine(when + ":");
+        for (int i = 0; i < layer.childCount; i++)
+        {
+            UISprite icon = layer.GetChild(i).Find("awardthings").GetComponent<UISprite>();
+            UILabel text = layer.GetChild(i).Find("awardnumber").GetComponent<UILabel>();
+            output.WriteLine("  " + layer.GetChild(i).gameObject.name + ": " + icon.spriteName + " " + icon.width + "x" + icon.height + " \"" + text.text + "\" y=" + text.transform.localPosition.y.ToString("0") + " alpha=" + text.alpha.ToString("0.00"));
+        }
+    }
+
+    /// <summary>Award fly-words above the player: an item, an equipment, then the task's awards.</summary>
+    public static void Awards(TextWriter output)
+    {
+        CPlayer player = SingletonObject<CPlayer>.GetInst();
+        player.avatarPosition = new Vector3(100, 50, 0);
+        player.avaterBodyHeight = 120;
+        SystemAwardMediator awards = SingletonObject<SystemAwardMediator>.GetInst();
+        awards.CreateGetGold(player.avatarPosition, 1001, 5);
+        awards.CreateGetGold(player.avatarPosition, 2001, 1);
+        PrintAwards(output, "An item award and an equipment award");
+        Frames(0.5f);
+        PrintAwards(output, "Half a second later");
+        Frames(0.6f);
+        PrintAwards(output, "Flown");
+
+        TaskMediator task = SingletonObject<TaskMediator>.GetInst();
+        task.AwardListDic = new Dictionary<uint, int> { { 1001, 100 }, { 1002, 3 }, { 1003, 2 } };
+        awards.ShowFlyAward();
+        Frames(0.1f);
+        for (int i = 1; i <= 3; i++)
+        {
+            Frames(0.5f);
+            PrintAwards(output, "Task awards after " + (0.5f * i + 0.1f) + " s");
+        }
+        Frames(1.5f);
+    }
+
+    private static void PrintPrompt(TextWriter output, string when)
+    {
+        SystemPromptMediator prompt = SingletonObject<SystemPromptMediator>.GetInst();
+        GameObject tip = GameObject.Find("SystemPromptMediator/top/tip");
+        output.WriteLine(when + ": " + (prompt.IsOpen ? "\"" + tip.transform.Find("prompt").GetComponent<UILabel>().text + "\" scale y=" + tip.transform.localScale.y.ToString("0.00") : "no banner"));
+    }
+
+    /// <summary>Prompt banners: a timed one, one queued behind it, an empty one.</summary>
+    public static void Prompts(TextWriter output)
+    {
+        SystemPromptMediator prompt = SingletonObject<SystemPromptMediator>.GetInst();
+        prompt.ShowPrompt("Saved.", 1f);
+        prompt.ShowPrompt("Mail arrived.", 1f);
+        PrintPrompt(output, "Shown");
+        Frames(0.5f);
+        PrintPrompt(output, "0.5 s");
+        Frames(0.7f);
+        PrintPrompt(output, "1.2 s, closing");
+        Frames(0.5f);
+        PrintPrompt(output, "1.7 s");
+        Frames(1.6f);
+        PrintPrompt(output, "3.3 s");
+        prompt.ShowPrompt("");
+        PrintPrompt(output, "An empty tip");
     }
 
     private static void PrintRows(TextWriter output, GameObject grid)

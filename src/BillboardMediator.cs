@@ -10,4 +10,10 @@ public class BillboardMediator : BaseMediator
     }
 
     protected bool isOpen { get { return IsOpen; } }
+
+    /// <summary>Gives an item back to the dynamic component, as a finished fly-word does.</summary>
+    public void RemoveItem(CPanel item)
+    {
+        m_pDymComponent.RemoveItem(item);
+    }
 }

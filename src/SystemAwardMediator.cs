@@ -154,8 +154,6 @@ public class SystemAwardMediator : BillboardMediator
         if (awardCount == awardIndex)
             awardIndex = 0;
 
-        SingletonObject<UnityCallBackManager>.GetInst().RemoveCallBack(m_callbackindex);
-
         
     }
 

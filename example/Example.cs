@@ -15,6 +15,11 @@ public static class Example
         Relics(Console.Out);
         Awards(Console.Out);
         Prompts(Console.Out);
+        Countdown(Console.Out);
+        Gem(Console.Out);
+        Collider(Console.Out);
+        Swipe(Console.Out);
+        Monitor(Console.Out);
     }
 
     /// <summary>Frames of 1/50 s, each with GameMain's own work.</summary>
@@ -221,6 +226,106 @@ public static class Example
         PrintPrompt(output, "3.3 s");
         prompt.ShowPrompt("");
         PrintPrompt(output, "An empty tip");
+    }
+
+    /// <summary>A countdown of 3 s on a label, read each second, with its callbacks.</summary>
+    public static void Countdown(TextWriter output)
+    {
+        GameObject go = new GameObject("countdown");
+        UILabel label = go.AddComponent<UILabel>();
+        CountdownManager countdown = go.AddComponent<CountdownManager>();
+        countdown.clabel = new CLabel(go);
+        Timer timer = new Timer();
+        timer.SetTimer(3);
+        countdown.timer = timer;
+        countdown.UpdateTime();
+        int ticks = 0;
+        countdown.timeOutflow = (l, seconds, m) => ticks++;
+        countdown.dTimeToString = (l, seconds, m) => output.WriteLine("  expired, after " + ticks + " ticks: " + l.Text);
+        output.WriteLine("Countdown:");
+        for (int i = 0; i < 4; i++)
+        {
+            Frames(i == 0 ? 0.02f : 1f);
+            output.WriteLine("  " + label.text + " running " + SingletonObject<CountdownTimeManager>.GetInst().Countdowns.Contains(countdown));
+        }
+        UnityEngine.Object.Destroy(go);
+    }
+
+    /// <summary>A gem flying from its icon to a target along its curve, then one made again from a pooled item.</summary>
+    public static void Gem(TextWriter output)
+    {
+        GameObject layer = new GameObject("gemlayer");
+        CDynamicComponent component = new CDynamicComponent(layer);
+        GameObject icon = new GameObject("gemicon");
+        icon.AddComponent<UISprite>().spriteName = "gem_red";
+        icon.transform.localPosition = new Vector3(-200, 100);
+        GemComponent gem = new GemComponent(component, new CSprite(icon));
+        gem.Init(new Vector3(300, -150));
+        Transform item = layer.transform.GetChild(0);
+        List<string> path = new List<string>();
+        bool done;
+        do
+        {
+            done = gem.Update();
+            path.Add(Point(item));
+        }
+        while (!done);
+        output.WriteLine("Gem " + item.GetChild(0).GetComponent<UISprite>().spriteName + " from the icon, " + path.Count + " updates: " + string.Join(" ", path));
+        gem.Release();
+        output.WriteLine("  released, items shown: " + layer.transform.childCount);
+        icon.GetComponent<UISprite>().spriteName = "gem_blue";
+        new GemComponent(component, new CSprite(icon));
+        output.WriteLine("  again from the pool: " + layer.transform.GetChild(0).GetChild(0).GetComponent<UISprite>().spriteName + ", copies " + layer.transform.GetChild(0).childCount);
+        UnityEngine.Object.Destroy(layer);
+        UnityEngine.Object.Destroy(icon);
+    }
+
+    private static string Point(Transform t)
+    {
+        return "(" + t.localPosition.x.ToString("0") + "," + t.localPosition.y.ToString("0") + ")";
+    }
+
+    /// <summary>An NPC's controller hitting the terrain inside its radius, then another layer's object.</summary>
+    public static void Collider(TextWriter output)
+    {
+        GameObject npc = new GameObject("npc");
+        npc.transform.position = new Vector3(10, 2, 10);
+        CharacterCollider collider = npc.AddComponent<CharacterCollider>();
+        collider.pNpc = new CBaseNpc { m_transform = npc.transform, CharacterRadius = 1 };
+        GameObject terrain = new GameObject("terrain") { layer = (int)GameLayer.eTerrainIndex };
+        GameObject rock = new GameObject("rock");
+        npc.SendMessage("OnControllerColliderHit", new ControllerColliderHit { gameObject = terrain, point = new Vector3(10.6f, 0, 10) });
+        output.WriteLine("NPC after a terrain hit 0.6 away, radius 1: " + npc.transform.position);
+        npc.SendMessage("OnControllerColliderHit", new ControllerColliderHit { gameObject = rock, point = new Vector3(9.5f, 0, 10.2f) });
+        output.WriteLine("NPC after a hit on another layer: " + npc.transform.position);
+        foreach (GameObject go in new[] { npc, terrain, rock })
+        {
+            UnityEngine.Object.Destroy(go);
+        }
+    }
+
+    /// <summary>Swipes each way, and a press with no sideways drag.</summary>
+    public static void Swipe(TextWriter output)
+    {
+        GameObject go = new GameObject("spin");
+        MySpinWithMouse spin = go.AddComponent<MySpinWithMouse>();
+        List<string> seen = new List<string>();
+        spin.OnDragFinished = type => seen.Add(type.ToString());
+        UIEventListener.Get(go).onClick = g => seen.Add("click");
+        Frames(0.02f);
+        UICamera.Drag(go, new Vector2(80, 5));
+        UICamera.Drag(go, new Vector2(-80, 0));
+        UICamera.Click(go);
+        output.WriteLine("Swipes right, left, then a tap: " + string.Join(", ", seen));
+        UnityEngine.Object.Destroy(go);
+    }
+
+    /// <summary>The figures of an asset pack's download, as its monitor gives them.</summary>
+    public static void Monitor(TextWriter output)
+    {
+        AssetPackDownloadTask task = new AssetPackDownloadTask { packName = "ui_common", state = EAssetPackDownloadTaskState.DOWNLOADING, totalSize = 1048576, downloadedSize = 524288, tempDownloadedSize = 65536, totalCount = 10, downloadedCount = 5 };
+        AssetPackDownloadTaskMonitor monitor = AssetPackDownloadTaskMonitor.GetMonitor(task);
+        output.WriteLine("Asset pack " + monitor.AssetPackName + " " + monitor.State + ": " + monitor.DownloadedSize + " of " + monitor.TotalSize + " bytes, " + monitor.DownloadedCount + " of " + monitor.TotalCount + " files");
     }
 
     private static void PrintRows(TextWriter output, GameObject grid)

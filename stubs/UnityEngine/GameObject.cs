@@ -2,7 +2,6 @@
 // places it in the hierarchy. The engine itself is not rebuilt: rendering and physics are not here.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {

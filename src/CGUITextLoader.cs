@@ -1,28 +1,15 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
+using DataTable;
 
-/// <summary>The game's texts by id, from Resources/Data/text.txt: "id&lt;TAB&gt;text" a line.</summary>
-public static class CGUITextLoader
+/// <summary>The game's texts by id, a static table: id, text.</summary>
+public class CGUITextLoader : CTableRow
 {
-    private static Dictionary<uint, string> s_texts;
-
     public static string GetText(uint id)
     {
-        if (s_texts == null)
-        {
-            s_texts = new Dictionary<uint, string>();
-            foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "Data", "text.txt")))
-            {
-                string[] f = line.Split('\t');
-                s_texts[uint.Parse(f[0])] = f[1];
-            }
-        }
-        string text;
-        if (!s_texts.TryGetValue(id, out text))
+        CGUITextLoader row = SingletonObject<CStaticDownload<CGUITextLoader>>.GetInst().GetStaticInfo(id);
+        if (row == null)
         {
             MyLog.LogError("no text " + id);
         }
-        return text ?? string.Empty;
+        return row == null ? string.Empty : row.Fields[1];
     }
 }

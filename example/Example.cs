@@ -22,12 +22,12 @@ public static class Example
         Monitor(Console.Out);
     }
 
-    /// <summary>Frames of 1/50 s, each with GameMain's own work.</summary>
+    /// <summary>Frames of 1/64 s as the player runs them, each with GameMain's own work.</summary>
     public static void Frames(float seconds)
     {
-        for (float t = 0; t < seconds - 0.01f; t += 0.02f)
+        for (float t = 0; t < seconds - Player.Step / 2; t += Player.Step)
         {
-            Engine.Frame(0.02f);
+            Engine.Frame(Player.Step);
             GameMain.Tick();
         }
     }
@@ -61,23 +61,10 @@ public static class Example
         }
     }
 
-    private static void UICameras()
-    {
-        foreach (string root in new[] { "UIRoot(2D)(1)", "UIRoot(2D)(2)" })
-        {
-            if (GameObject.Find(root + "/UICamera") == null)
-            {
-                GameObject camera = new GameObject("UICamera");
-                camera.transform.parent = new GameObject(root).transform;
-                camera.AddComponent<Camera>();
-            }
-        }
-    }
-
     /// <summary>Friend-ranking rows under their scroll view: bound, dragged, and a row's button clicked.</summary>
     public static void FriendRanking(int port, TextWriter output)
     {
-        UICameras();
+        GameMain.UICameras();
         NetworkClient client = NetworkClient.GetNetworkClient();
         client.Connect("127.0.0.1", port);
         SingletonObject<RankManager>.GetInst().RegisteMessages(client);

@@ -32,17 +32,25 @@ public class GameMain : MonoBehaviour
         player.playerGS = uint.Parse(settings["fight"]);
         SingletonObject<LoginScene>.GetInst().currentLoginAvatar = new LoginScene.CLoginAvatar { uiPlayerId = uint.Parse(settings["player"]) };
 
-        foreach (string root in new[] { "UIRoot(2D)(1)", "UIRoot(2D)(2)" })
-        {
-            GameObject camera = new GameObject("UICamera");
-            camera.transform.parent = new GameObject(root).transform;
-            camera.AddComponent<Camera>();
-        }
-
+        UICameras();
         NetworkClient client = NetworkClient.GetNetworkClient();
         client.Connect(settings["host"], int.Parse(settings["port"]));
         SingletonObject<RankManager>.GetInst().RegisteMessages(client);
         SingletonObject<RankMediator>.GetInst().Open();
+    }
+
+    /// <summary>The scene's UI cameras that the screens look up, made where missing.</summary>
+    public static void UICameras()
+    {
+        foreach (string root in new[] { "UIRoot(2D)(1)", "UIRoot(2D)(2)" })
+        {
+            if (GameObject.Find(root + "/UICamera") == null)
+            {
+                GameObject camera = new GameObject("UICamera");
+                camera.transform.parent = new GameObject(root).transform;
+                camera.AddComponent<Camera>();
+            }
+        }
     }
 
     void Update()

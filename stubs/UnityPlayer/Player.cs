@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player: it loads the start behaviour named on its command line
-// into an empty scene, runs frames of 1/50 s, and takes typed input, one command a line:
+// into an empty scene, runs frames of 1/64 s (exact in binary, so timing never drifts), and takes typed input, one command a line:
 //   click PATH | drag PATH DX DY | wait SECONDS | show PATH | quit
 using System;
 using System.Globalization;
@@ -9,7 +9,7 @@ using UnityEngine;
 
 public static class Player
 {
-    public const float Step = 0.02f;
+    public const float Step = 1f / 64;
 
     public static void Main(string[] args)
     {

@@ -14,7 +14,7 @@ public class WidgetBehaviourTests
     [Fact]
     public void CountdownWritesTheTimeLeftAndExpiresOnce()
     {
-        Assert.Equal(new[] { "Countdown:", "  00:00:03 running True", "  00:00:02 running True", "  00:00:01 running True", "  expired, after 151 ticks: 00:00:00", "  00:00:00 running False" }, Run(Example.Countdown));
+        Assert.Equal(new[] { "Countdown:", "  00:00:03 running True", "  00:00:02 running True", "  00:00:01 running True", "  expired, after 192 ticks: 00:00:00", "  00:00:00 running False" }, Run(Example.Countdown));
     }
 
     [Fact]

@@ -46,11 +46,7 @@ public static class Example
         {
             return;
         }
-        UILabel label = t.GetComponent<UILabel>();
-        UISprite sprite = t.GetComponent<UISprite>();
-        UITexture texture = t.GetComponent<UITexture>();
-        UIProgressBar bar = t.GetComponent<UIProgressBar>();
-        string value = label != null ? label.text : sprite != null ? sprite.spriteName : texture != null && texture.mainTexture ? texture.mainTexture.name : bar != null ? bar.value.ToString("0.00") : null;
+        string value = Player.Shown(t);
         if (value != null)
         {
             shown.Add(t.gameObject.name + "=" + value);

@@ -42,7 +42,7 @@ public class CDynamicComponent : CElementBase
         {
             return;
         }
-        if (s_pool == null || s_pool.transform.parent != null || !Engine.Roots.Contains(s_pool))
+        if (s_pool == null)
         {
             s_pool = new GameObject("ItemPool");
             s_pool.SetActive(false);

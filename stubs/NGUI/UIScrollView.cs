@@ -100,14 +100,19 @@ public class UIScrollView : MonoBehaviour
     /// <summary>Puts the content's top (vertical) or left edge (horizontal) at the clip's edge.</summary>
     public void ResetPosition()
     {
+        StopSpring();
+        Bounds b = bounds;
+        Vector4 c = mPanel.finalClipRegion;
+        Move(movement == Movement.Vertical ? new Vector3(0, c.y + c.w / 2 - b.max.y) : new Vector3(c.x - c.z / 2 - b.min.x, 0));
+    }
+
+    private void StopSpring()
+    {
         SpringPanel spring = GetComponent<SpringPanel>();
         if (spring != null)
         {
             spring.enabled = false;
         }
-        Bounds b = bounds;
-        Vector4 c = mPanel.finalClipRegion;
-        Move(movement == Movement.Vertical ? new Vector3(0, c.y + c.w / 2 - b.max.y) : new Vector3(c.x - c.z / 2 - b.min.x, 0));
     }
 
     public void Press(bool pressed)
@@ -115,11 +120,7 @@ public class UIScrollView : MonoBehaviour
         if (pressed)
         {
             mMomentum = Vector3.zero;
-            SpringPanel spring = GetComponent<SpringPanel>();
-            if (spring != null)
-            {
-                spring.enabled = false;
-            }
+            StopSpring();
             return;
         }
         RestrictWithinBounds(dragEffect == DragEffect.None, movement == Movement.Horizontal, movement == Movement.Vertical);

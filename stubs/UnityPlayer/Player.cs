@@ -75,6 +75,17 @@ public static class Player
         return float.Parse(s, CultureInfo.InvariantCulture);
     }
 
+    /// <summary>What the object's widget shows: a label's text, a sprite's or texture's name, a bar's fill; null for none.</summary>
+    public static string Shown(Transform t)
+    {
+        UILabel label = t.GetComponent<UILabel>();
+        UISprite sprite = t.GetComponent<UISprite>();
+        UITexture texture = t.GetComponent<UITexture>();
+        UIProgressBar bar = t.GetComponent<UIProgressBar>();
+        return label != null ? label.text : sprite != null ? sprite.spriteName : texture != null && texture.mainTexture ? texture.mainTexture.name
+            : bar != null ? bar.value.ToString("0.00", CultureInfo.InvariantCulture) : null;
+    }
+
     /// <summary>Each active object: its path, local position, and the label text or sprite name it shows.</summary>
     private static void Show(Transform t, string path, TextWriter output)
     {
@@ -82,10 +93,7 @@ public static class Player
         {
             return;
         }
-        UILabel label = t.GetComponent<UILabel>();
-        UISprite sprite = t.GetComponent<UISprite>();
-        UITexture texture = t.GetComponent<UITexture>();
-        string shown = label != null ? label.text : sprite != null ? sprite.spriteName : texture != null && texture.mainTexture ? texture.mainTexture.name : null;
+        string shown = Shown(t);
         output.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.##}, {2:0.##}){3}", path, t.localPosition.x, t.localPosition.y, shown == null ? "" : " " + shown));
         for (int i = 0; i < t.childCount; i++)
         {

@@ -194,6 +194,8 @@ public class RankInfoMediator : BaseMediator
             }
             m_csRank_Value[2].LocalPosition = new Vector3(m_csRank_Value[1].LocalPosition.x + m_csRank_Value[1].GetSpriteSize().x, m_csRank_Value[2].LocalPosition.y);
             m_csRank_Value[3].LocalPosition = new Vector3(m_csRank_Value[2].LocalPosition.x + m_csRank_Value[2].GetSpriteSize().x, m_csRank_Value[3].LocalPosition.y);
+            m_goMy_Rank[0].SetActive(false);
+            m_goMy_Rank[1].SetActive(true);
             m_csRank_Value[3].SetActive(true);
         }
     }

@@ -701,6 +701,8 @@ public class RankMediator : BaseMediator
              
              m_csMy_Rank[2].LocalPosition = new Vector3(m_csMy_Rank[1].LocalPosition.x + m_csMy_Rank[1].GetSpriteSize().x, m_csMy_Rank[2].LocalPosition.y);
              m_csMy_Rank[3].LocalPosition = new Vector3(m_csMy_Rank[2].LocalPosition.x + m_csMy_Rank[2].GetSpriteSize().x, m_csMy_Rank[3].LocalPosition.y);
+             m_goMy_Rank[0].SetActive(false);
+             m_goMy_Rank[1].SetActive(true);
              m_csMy_Rank[3].SetActive(true);
          }
      }

@@ -23,7 +23,13 @@ public static class GameSession
 
     public static string[] Run(params string[] commands)
     {
-        RankServer server = new RankServer(0, Path.Combine(Dir, "players.txt"), 10152);
+        return RunWith(Path.Combine(Dir, "players.txt"), commands);
+    }
+
+    /// <summary>As Run, with the server serving the given players file.</summary>
+    public static string[] RunWith(string playersFile, params string[] commands)
+    {
+        RankServer server = new RankServer(0, playersFile, 10152);
         string settings = Path.GetTempFileName();
         try
         {

@@ -33,4 +33,19 @@ public class RankingScreenTests
         Assert.Equal("professionicon_shengwushi1", GameSession.Shown(output, self + "/topcareer"));
         Assert.Equal(new[] { "5", "8", "2", "0", "0" }, Enumerable.Range(1, 6).Select(i => GameSession.Shown(output, self + "/topgs/topgs" + i)).Where(s => s != "").Select(s => s.Replace("number_power_", "")));
     }
+
+    [Fact]
+    public void ThreeDigitSelfRankShowsAfterTheFriendTabAndInTheDetailsAfterARowOfOneDigit()
+    {
+        string players = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllLines(players, System.IO.File.ReadAllLines(System.IO.Path.Combine(GameSession.Dir, "players.txt"))
+            .Concat(Enumerable.Range(1, 90).Select(i => (20000 + i) + " P" + i + " 50 " + (60300 + i * 10) + " 16320 2910 1455 315 230 115 1.5 1.10 42015 20000 30001 0")));
+        string self = "RankMediator/myinfopanel/selfinfo";
+        string[] output = GameSession.RunWith(players, "wait 1", "click RankMediator/friendmail", "wait 1", "click RankMediator/systemmail", "wait 1", "show " + self,
+            "click " + Grid + "/severrankcomponent5/friendmail", "wait 0.2", "click RankInfoMediator/fullscreen", "click " + self + "/myinfo", "wait 0.2", "show RankInfoMediator");
+        System.IO.File.Delete(players);
+
+        Assert.Equal(105, GameSession.Rank(output, self, "top"));
+        Assert.Equal(105, GameSession.Rank(output, "RankInfoMediator", "top", "ranknumfloor"));
+    }
 }

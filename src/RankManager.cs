@@ -48,7 +48,7 @@ public class RankManager : SingletonObject<RankManager>
             if (this.m_bClear)
             {
                 mstRankBriefData.Clear();
-                this.m_bClear = true;
+                this.m_bClear = false;
                 this.m_binit = true;
             }
             else
@@ -101,7 +101,7 @@ public class RankManager : SingletonObject<RankManager>
             if (this.m_bClear)
             {
                 mstRankBriefData.Clear();
-                this.m_bClear = true;
+                this.m_bClear = false;
                 this.m_binit = true;
             }
             else

@@ -173,6 +173,10 @@ public class FriendRankModelEquip
     /// <param name="m_csMy_Gs"></param>
     private void SetGs(int gsnum, CSprite[] m_csMy_Gs)
     {
+        if (gsnum > 999999)
+        {
+            gsnum = 999999;
+        }
         for (int i = 0; i < m_csMy_Gs.Length; i++)
         {
             m_csMy_Gs[i].SetActive(true);

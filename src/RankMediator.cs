@@ -257,8 +257,7 @@ public class RankMediator : BaseMediator
     /// <summary>
     /// Places the effect just below the sprite's draw call, at finalRenderQueue - 5. The queue is
     /// computed only while m_uiQueue is 0, so it is fixed by the first sprite with a draw call and
-    /// reused after that. When m_uiQueue is already set, later sprites get the component but their
-    /// queue is not changed.
+    /// reused after that: later sprites get the same queue.
     /// </summary>
     void onCreatFinish(params object[] args)
     {
@@ -273,9 +272,9 @@ public class RankMediator : BaseMediator
             if (m_uiQueue == 0 && spr.MySprite.drawCall != null)
             {
                 m_uiQueue = spr.MySprite.drawCall.finalRenderQueue - 5;
-                renderqueue.RendererQueue = m_uiQueue;
-                renderqueue.enabled = true;
             }
+            renderqueue.RendererQueue = m_uiQueue;
+            renderqueue.enabled = true;
         }
     }
     /// <summary>
@@ -421,6 +420,7 @@ public class RankMediator : BaseMediator
     {
         // Shows the player panel in its top position but hidden; enable is false.
         Myinfo(true,false);
+        m_bPreType = !m_bIsFriend;
         SingletonObject<RankInfoMediator>.GetInst().IsServe = m_bPreType;
         
         m_rankSeverModelComponent.ClearItem();
@@ -444,6 +444,7 @@ public class RankMediator : BaseMediator
         else
         {
             m_frmeRankList.Clear();
+            m_rmeRankList.Clear();
         }
         
         // Only the first 8 entries are built one per frame; m_iRankCount is one past the last
@@ -747,6 +748,10 @@ public class RankMediator : BaseMediator
      /// </summary>
      private void SetGs(int gsnum)
      {
+         if (gsnum > 999999)
+         {
+             gsnum = 999999;
+         }
          string gs = gsnum.ToString();
          m_csGsfloor.SetSpriteSize(new Vector2(50 + 20 * (gs.Length),m_csGsfloor.GetSpriteSize().y));
 

@@ -157,6 +157,7 @@ public class RankScrollview : UIScrollView
         if (mUiPanel == null)
         {
             MyLog.LogError("没有uipanel");
+            return;
         }
 
         // When the content is shorter than the panel there is nothing to recycle.

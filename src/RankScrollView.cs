@@ -15,18 +15,18 @@ public class RankScrollview : UIScrollView
 {
 
     /// <summary>
-    /// item width
+    /// item height
     /// </summary>
-    private int mItemWidth = 110;
+    private int mItemHeight = 110;
     /// <summary>
     /// Distance from the panel centre past which a row counts as scrolled out: half the clip height
     /// plus 1.5 row heights.
     /// </summary>
-    private float offsetX;
+    private float offsetY;
     /// <summary>
-    /// Holds the y of the outermost row during recycling (despite the name).
+    /// Holds the y of the outermost row during recycling.
     /// </summary>
-    private float positionX;
+    private float positionY;
     /// <summary>
     /// store all item
     /// </summary>
@@ -79,7 +79,7 @@ public class RankScrollview : UIScrollView
                 mUiPanel = gameObject.GetComponent<UIPanel>();
             }
             Vector4 PanelRect = mUiPanel.finalClipRegion;
-            offsetX = PanelRect.w*0.5f + mItemWidth + mItemWidth/2;
+            offsetY = PanelRect.w*0.5f + mItemHeight + mItemHeight/2;
             DynamicComponent = componentmodel.ElementObj.transform;
             mItemNum = 0;
             itemCount = 8;
@@ -115,7 +115,7 @@ public class RankScrollview : UIScrollView
                 mUiPanel = gameObject.GetComponent<UIPanel>();
             }
             Vector4 PanelRect = mUiPanel.finalClipRegion;
-            offsetX = PanelRect.w*0.5f + mItemWidth + mItemWidth/2;
+            offsetY = PanelRect.w*0.5f + mItemHeight + mItemHeight/2;
             DynamicComponent = componentmodel.ElementObj.transform;
             mItemNum = 0;
             itemCount = 8;
@@ -179,12 +179,12 @@ public class RankScrollview : UIScrollView
 
         if (relative.y > 0)
         {
-            positionX = float.MaxValue;
+            positionY = float.MaxValue;
             for (int i = 0, imax = DynamicComponent.childCount; i < imax; i++)
             {
                 // Scrolling up: a row that passed the top threshold is refilled with the next rank
                 // below the window and moved under the lowest row.
-                if (m_tTransList[i].localPosition.y + transform.localPosition.y + DynamicComponent.localPosition.y > offsetX - 55)
+                if (m_tTransList[i].localPosition.y + transform.localPosition.y + DynamicComponent.localPosition.y > offsetY - 55)
                 {
                     // The window stops once its last row, mItemNum + 8, reaches the loaded count.
                     if(mItemNum + 8 >= mMaxNum)
@@ -218,9 +218,9 @@ public class RankScrollview : UIScrollView
                     mPanelLists[i].InitEquip(mItemNum + 8);
                     mList.Add(m_tTransList[i]);
                 }
-                if (m_tTransList[i].localPosition.y < positionX)
+                if (m_tTransList[i].localPosition.y < positionY)
                 {
-                    positionX = m_tTransList[i].localPosition.y;
+                    positionY = m_tTransList[i].localPosition.y;
                 }
             }
 
@@ -228,18 +228,18 @@ public class RankScrollview : UIScrollView
             // they were collected.
             for (int i = 0, imax = mList.Count; i < imax; i++)
             {
-                mList[i].localPosition = new Vector3(0, positionX - mItemWidth*(i + 1), 0);
+                mList[i].localPosition = new Vector3(0, positionY - mItemHeight*(i + 1), 0);
 
             }
         }
         else if (relative.y < 0)
         {
-            positionX = float.MinValue;
+            positionY = float.MinValue;
             for (int i = 0, imax = DynamicComponent.childCount; i < imax; i++)
             {
                 // Scrolling down: a row that passed the bottom threshold is refilled with the rank
                 // just above the window and stacked over the highest row.
-                if (m_tTransList[i].localPosition.y + transform.localPosition.y + DynamicComponent.localPosition.y < -offsetX + mItemWidth)
+                if (m_tTransList[i].localPosition.y + transform.localPosition.y + DynamicComponent.localPosition.y < -offsetY + mItemHeight)
                 {
                     // Stops at the top of the list, where rank 1 is already in the first slot.
                     if (mItemNum <= 0)
@@ -262,14 +262,14 @@ public class RankScrollview : UIScrollView
                     mPanelLists[i].InitEquip(mItemNum + 1);
                     mList.Add(m_tTransList[i]);
                 }
-                if (m_tTransList[i].localPosition.y > positionX)
+                if (m_tTransList[i].localPosition.y > positionY)
                 {
-                    positionX = m_tTransList[i].localPosition.y;
+                    positionY = m_tTransList[i].localPosition.y;
                 }
             }
             for (int i = 0, imax = mList.Count; i < imax; i++)
             {
-                mList[i].localPosition = new Vector3(0, positionX + mItemWidth*(i + 1), 0);
+                mList[i].localPosition = new Vector3(0, positionY + mItemHeight*(i + 1), 0);
 
             }
         }

@@ -21,13 +21,13 @@ public class CharacterCollider : MonoBehaviour
             // The hit point takes the character's own height, so the two points differ only
             // horizontally and a height offset does not count toward the distance.
             Vector3 v3HitPos = new Vector3(hit.point.x, myTransform.position.y, hit.point.z);
-            float m_Dis = Common.Get2DVecter3Length(myTransform.position, v3HitPos);
-            float m_Radius = pNpc.CharacterRadius;
+            float distance = Common.Get2DVecter3Length(myTransform.position, v3HitPos);
+            float radius = pNpc.CharacterRadius;
 
             // A distance exactly equal to the radius leaves the position unchanged.
-            if (m_Dis < m_Radius)
+            if (distance < radius)
             {
-                pNpc.SetPosition(Common.GetRayPosition(v3HitPos, myTransform.position, m_Radius), false);
+                pNpc.SetPosition(Common.GetRayPosition(v3HitPos, myTransform.position, radius), false);
             }
 
         }

@@ -170,25 +170,25 @@ public class FriendRankModelEquip
     /// 设置GS
     /// </summary>
     /// <param name="gsnum"></param>
-    /// <param name="m_csMy_Gs"></param>
-    private void SetGs(int gsnum, CSprite[] m_csMy_Gs)
+    /// <param name="gsSprites"></param>
+    private void SetGs(int gsnum, CSprite[] gsSprites)
     {
         if (gsnum > 999999)
         {
             gsnum = 999999;
         }
-        for (int i = 0; i < m_csMy_Gs.Length; i++)
+        for (int i = 0; i < gsSprites.Length; i++)
         {
-            m_csMy_Gs[i].SetActive(true);
+            gsSprites[i].SetActive(true);
         }
         string gsnumtemp = gsnum.ToString();
         for (int i = 0; i < gsnumtemp.Length; i++)
         {
-            m_csMy_Gs[i].SetSprite("fighting_" + gsnumtemp[i]);
+            gsSprites[i].SetSprite("fighting_" + gsnumtemp[i]);
         }
-        for (int i = gsnumtemp.Length; i < m_csMy_Gs.Length; i++)
+        for (int i = gsnumtemp.Length; i < gsSprites.Length; i++)
         {
-            m_csMy_Gs[i].SetActive(false);
+            gsSprites[i].SetActive(false);
         }
     }
     /// <summary>

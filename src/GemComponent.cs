@@ -40,13 +40,13 @@ public class GemComponent
     public void Init(Vector3 to)
     {
         //------》设置路劲点
-        Vector3 Start = LocalPosition;
+        Vector3 start = LocalPosition;
         //-------》设置路劲的弯曲角度
         mIndex = 0;
         mBezier = new Bezier();
         // The control points bow the path right and down out of the start, then left and up into
         // the target. Start and target are in the panel's local space.
-        mBezier.Init(Start, Start + new Vector3(200, -100, 0), to + new Vector3(-200, 200, 0), to);
+        mBezier.Init(start, start + new Vector3(200, -100, 0), to + new Vector3(-200, 200, 0), to);
     }
 
     /// <summary>

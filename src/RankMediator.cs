@@ -19,7 +19,7 @@ public class RankMediator : BaseMediator
     private CLabel m_clPreName = null; 
     private CLabel m_clMy_Level_Num = null; 
     
-    private CSprite m_clMy_Role = null;
+    private CSprite m_csMy_Role = null;
     
     private CSprite[] m_csMy_Rank = null;
     private GameObject[] m_goMy_Rank = null;
@@ -62,7 +62,7 @@ public class RankMediator : BaseMediator
     
     private Camera imageCamera;
 
-    private int m_uiQueue = 0;
+    private int m_iQueue = 0;
     
     stRankData m_strkRankData = new stRankData();
 
@@ -200,7 +200,7 @@ public class RankMediator : BaseMediator
         m_uipMyinfoPanel = m_goMyInfo.gameObject.transform.parent.gameObject.GetComponent<UIPanel>();
         
         m_clPreName = panel.GetElementBase("(Label)name") as CLabel;
-        m_clMy_Role = panel.GetElementBase("(Sprite)topcareer") as CSprite;
+        m_csMy_Role = panel.GetElementBase("(Sprite)topcareer") as CSprite;
 
         m_csRankfloor = panel.GetElementBase("(Sprite)topranknumfloor") as CSprite;
         m_csGsfloor = panel.GetElementBase("(Sprite)topgsfloor") as CSprite;
@@ -256,7 +256,7 @@ public class RankMediator : BaseMediator
     }
     /// <summary>
     /// Places the effect just below the sprite's draw call, at finalRenderQueue - 5. The queue is
-    /// computed only while m_uiQueue is 0, so it is fixed by the first sprite with a draw call and
+    /// computed only while m_iQueue is 0, so it is fixed by the first sprite with a draw call and
     /// reused after that: later sprites get the same queue.
     /// </summary>
     void onCreatFinish(params object[] args)
@@ -269,11 +269,11 @@ public class RankMediator : BaseMediator
             {
                 renderqueue = spr.EffectObj.EffectObj.AddComponent<UIEffectRendererQueueManage>();
             }
-            if (m_uiQueue == 0 && spr.MySprite.drawCall != null)
+            if (m_iQueue == 0 && spr.MySprite.drawCall != null)
             {
-                m_uiQueue = spr.MySprite.drawCall.finalRenderQueue - 5;
+                m_iQueue = spr.MySprite.drawCall.finalRenderQueue - 5;
             }
-            renderqueue.RendererQueue = m_uiQueue;
+            renderqueue.RendererQueue = m_iQueue;
             renderqueue.enabled = true;
         }
     }
@@ -724,18 +724,18 @@ public class RankMediator : BaseMediator
          {
              case 11000001:
                  // 刺客
-                 m_clMy_Role.SetSprite("professionicon_cike1", false);
+                 m_csMy_Role.SetSprite("professionicon_cike1", false);
                  break;
              case 11000004:
                  // 剑⼠
-                 m_clMy_Role.SetSprite("professionicon_kuangzhanshi1", false);
+                 m_csMy_Role.SetSprite("professionicon_kuangzhanshi1", false);
                  break;
              case 11000002:
                  // 战⼠
-                 m_clMy_Role.SetSprite("professionicon_shengwushi1", false);
+                 m_csMy_Role.SetSprite("professionicon_shengwushi1", false);
                  break;
              case 11000003:
-                 m_clMy_Role.SetSprite("professionicon_fashi1", false);
+                 m_csMy_Role.SetSprite("professionicon_fashi1", false);
                  // 法师
                  break;
              default:

@@ -43,7 +43,7 @@ public class RankModelEquip
         m_clPlayer_Name = m_cpPrePanel.GetElementBase("(Label)playername") as CLabel;
         m_clPlayer_Level = m_cpPrePanel.GetElementBase("(Label)playerlevelinfo") as CLabel;
         m_clCheck = m_cpPrePanel.GetElementBase("(Label)check") as CLabel;
-        m_clMy_Role = m_cpPrePanel.GetElementBase("(Sprite)career") as CSprite;
+        m_csMy_Role = m_cpPrePanel.GetElementBase("(Sprite)career") as CSprite;
         m_csGsfloor = m_cpPrePanel.GetElementBase("(Sprite)gsfloor") as CSprite;
         m_csFloor = m_cpPrePanel.GetElementBase("(Sprite)rankfloor") as CSprite;
         m_csMy_Rank[0] = m_cpPrePanel.GetElementBase("(Sprite)onerank") as CSprite;
@@ -193,16 +193,16 @@ public class RankModelEquip
         switch (jobid)
         {
             case 11000001:
-                m_clMy_Role.SetSprite("professionicon_cike1");
+                m_csMy_Role.SetSprite("professionicon_cike1");
                 break;
             case 11000004:
-                m_clMy_Role.SetSprite("professionicon_kuangzhanshi1");
+                m_csMy_Role.SetSprite("professionicon_kuangzhanshi1");
                 break;
             case 11000002:
-                m_clMy_Role.SetSprite("professionicon_shengwushi1");
+                m_csMy_Role.SetSprite("professionicon_shengwushi1");
                 break;
             case 11000003:
-                m_clMy_Role.SetSprite("professionicon_fashi1");
+                m_csMy_Role.SetSprite("professionicon_fashi1");
                 break;
             default:
                 MyLog.LogError("Error: have no this job id");
@@ -213,7 +213,7 @@ public class RankModelEquip
     /// <summary>
     /// The background width grows by 20 per digit. For example, 12345 gives 50 + 20*5 = 150.
     /// </summary>
-    void SetGs(int gsnum, CSprite[] m_csMy_Gs)
+    void SetGs(int gsnum, CSprite[] gsSprites)
     {
         if (gsnum > 999999)
         {
@@ -223,20 +223,20 @@ public class RankModelEquip
         m_csGsfloor.SetSpriteSize(new Vector2(50 + 20*strings.Length, m_csGsfloor.GetSpriteSize().y));
         // All slots are shown first, then those past the digit count are hidden again. This is
         // needed because rows are reused with different digit counts.
-        for (int i = 0; i < m_csMy_Gs.Length; i++)
+        for (int i = 0; i < gsSprites.Length; i++)
         {
-            m_csMy_Gs[i].SetActive(true);
+            gsSprites[i].SetActive(true);
         }
 
         string gs = gsnum.ToString();
         for (int i = 0; i < gs.Length; i++)
         {
-            m_csMy_Gs[i].SetSprite("number_power_" + gs[i]);
+            gsSprites[i].SetSprite("number_power_" + gs[i]);
         }
 
-        for (int i = gs.Length; i < m_csMy_Gs.Length; i++)
+        for (int i = gs.Length; i < gsSprites.Length; i++)
         {
-            m_csMy_Gs[i].SetActive(false);
+            gsSprites[i].SetActive(false);
         }
     }
 
@@ -299,7 +299,7 @@ public class RankModelEquip
     /// <summary>
     /// my role sprite
     /// </summary>
-    private CSprite m_clMy_Role;
+    private CSprite m_csMy_Role;
     /// <summary>
     /// my floor sprite
     /// </summary>

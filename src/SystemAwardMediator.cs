@@ -88,8 +88,8 @@ public class SystemAwardMediator : BillboardMediator
 
         // The start point is lifted by the avatar body height, so the icon rises from above the
         // player.
-        Vector3 havWändi = new Vector3(npcPos.x, npcPos.y + player.avaterBodyHeight, npcPos.z);
-        control.SetFlyword(panel, this, havWändi);
+        Vector3 startPos = new Vector3(npcPos.x, npcPos.y + player.avaterBodyHeight, npcPos.z);
+        control.SetFlyword(panel, this, startPos);
 
         GetSpriteName(Type);
 
@@ -127,8 +127,8 @@ public class SystemAwardMediator : BillboardMediator
     /// </summary>
     public void ShowFlyAward()
     {
-        TaskMediator m_taskMed = SingletonObject<TaskMediator>.GetInst();
-        m_awardDic = m_taskMed.AwardListDic;
+        TaskMediator taskMediator = SingletonObject<TaskMediator>.GetInst();
+        m_awardDic = taskMediator.AwardListDic;
 
         awardCount = m_awardDic.Count;
 

@@ -25,9 +25,9 @@ public class RankManager : SingletonObject<RankManager>
 
     public void RegisteMessages(NetworkClient pClient)
     {
-        pClient.AddOnMessageHandler((int)GateMsgID.ACK_ALLRANKLIST, (OnMessageDelegate)(ResultRankInfo), true);
-        pClient.AddOnMessageHandler((int)GateMsgID.ACK_PLAYERRANKINFO, (OnMessageDelegate)(ResultOneRankInfo), true);
-		pClient.AddOnMessageHandler((int)GateMsgID.ACK_FRIENDRANKLIST, (OnMessageDelegate)(ResultFriendRankInfo), true);
+        pClient.AddOnMessageHandler((int)GateMsgID.ACK_ALLRANKLIST, ResultRankInfo, true);
+        pClient.AddOnMessageHandler((int)GateMsgID.ACK_PLAYERRANKINFO, ResultOneRankInfo, true);
+		pClient.AddOnMessageHandler((int)GateMsgID.ACK_FRIENDRANKLIST, ResultFriendRankInfo, true);
     }
 
     public void Regest()
@@ -59,8 +59,8 @@ public class RankManager : SingletonObject<RankManager>
                 
                 stRankData = new stRankData();
                 stRankData.szName = pro.sRankList[i].szName;
-                stRankData.uiFightPower = (uint)pro.sRankList[i].uiFightPower;
-                stRankData.uiJobId = (uint)(pro.sRankList[i].uiPlayerId % 10) + 11000000;
+                stRankData.uiFightPower = pro.sRankList[i].uiFightPower;
+                stRankData.uiJobId = pro.sRankList[i].uiPlayerId % 10 + 11000000;
                 stRankData.uiLevel = pro.sRankList[i].uiLevel;
                 stRankData.uiPlayerId = pro.sRankList[i].uiPlayerId;
 
@@ -112,9 +112,9 @@ public class RankManager : SingletonObject<RankManager>
 
                 stRankData = new stRankData();
                 stRankData.szName = pro.sRankList[i].szName;
-                stRankData.uiFightPower = (uint)pro.sRankList[i].uiFightPower;
-                stRankData.uiJobId = (uint)(pro.sRankList[i].uiPlayerId % 10) + 11000000;       
-                stRankData.uiLevel = (uint)pro.sRankList[i].uiLevel;
+                stRankData.uiFightPower = pro.sRankList[i].uiFightPower;
+                stRankData.uiJobId = pro.sRankList[i].uiPlayerId % 10 + 11000000;       
+                stRankData.uiLevel = pro.sRankList[i].uiLevel;
                 stRankData.uiPlayerId = pro.sRankList[i].uiPlayerId;
 
                 mstRankBriefData.Add(stRankData);

@@ -300,10 +300,10 @@ public class RankMediator : BaseMediator
         SingletonObject<RankInfoMediator>.GetInst().RankValue = (int)SingletonObject<RankManager>.GetInst().uiSelfRank;
         m_strkRankData.szName =Common.SetPlayerName( homeinfo.szPlayerName).ToString();
         
-        m_strkRankData.uiFightPower = (uint)(player.GetPlayerGS());
+        m_strkRankData.uiFightPower = player.GetPlayerGS();
         
         m_strkRankData.uiJobId = homeinfo.uiPlayerJob;
-        m_strkRankData.uiLevel = (uint)homeinfo.uiPlayerLevel;
+        m_strkRankData.uiLevel = homeinfo.uiPlayerLevel;
 
         if (SingletonObject<LoginScene>.GetInst().GetCurrentLoginAvatar() != null)
         {
@@ -621,7 +621,7 @@ public class RankMediator : BaseMediator
          SetMyRank(SingletonObject<RankManager>.GetInst().uiSelfRank);
          m_clMy_Level_Num.Text = "LV." + homeinfo.uiPlayerLevel;
          SetMyRole();
-         SetGs((int)(player.GetPlayerGS()));
+         SetGs((int)player.GetPlayerGS());
      }
      /// <summary>
      /// 自身排名

@@ -311,7 +311,7 @@ public class RankScrollview : UIScrollView
         }
         else
         {
-            offset = mPanel.CalculateConstrainOffset((Vector2)bounds.min, (Vector2)bounds.max);
+            offset = mPanel.CalculateConstrainOffset(bounds.min, bounds.max);
             if (!horizontal)
             {
                 offset.x = 0f;

@@ -39,8 +39,6 @@ public class FriendRankScroview : UIScrollView {
         onDragFinished = OnDragFinish;
     }
 
-    private static System.Comparison<FriendRankModelEquip> he;
-
     void OnDragFinish()
     {
 
@@ -62,7 +60,7 @@ public class FriendRankScroview : UIScrollView {
         {
             m_iControlNum = -1;
             Transform temptrans=m_rmeChildList[m_rmeChildList.Count-1].GetTransform();
-            positionY = temptrans.transform.localPosition.y;
+            positionY = temptrans.localPosition.y;
             // This is the number of data entries above the topmost row. For example, a row at y =
             // -270 gives 3.
             int UpNum = Mathf.Abs((int)(positionY / mItemHeight));

@@ -84,8 +84,7 @@ public class GemComponent
     {
         // The step is 0.05 per call, so it finishes after 20 frames. The last position drawn is at
         // t = 0.95, not exactly at the target.
-        Vector3 mPostion = mBezier.GetPointAtTime(mIndex);
-        LocalPosition = mPostion;
+        LocalPosition = mBezier.GetPointAtTime(mIndex);
         mIndex += 0.05f;
         if (mIndex >= 1)
         {

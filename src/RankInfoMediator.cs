@@ -103,7 +103,7 @@ public class RankInfoMediator : BaseMediator
             m_clRank_Type.Text = CGUITextLoader.GetText(9999175);
         }
 
-        m_clName.Text = Common.SetPlayerName(this.Name).ToString();
+        m_clName.Text = Common.SetPlayerName(this.Name);
 
         
 

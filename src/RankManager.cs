@@ -55,16 +55,14 @@ public class RankManager : SingletonObject<RankManager>
                 this.m_binit = false;
             for (int i = 0, iCount = pro.sRankList.Count; i < iCount; ++i)
             {
-                stRankData stRankData;
-                
-                stRankData = new stRankData();
-                stRankData.szName = pro.sRankList[i].szName;
-                stRankData.uiFightPower = pro.sRankList[i].uiFightPower;
-                stRankData.uiJobId = pro.sRankList[i].uiPlayerId % 10 + 11000000;
-                stRankData.uiLevel = pro.sRankList[i].uiLevel;
-                stRankData.uiPlayerId = pro.sRankList[i].uiPlayerId;
+                stRankData rankData = new stRankData();
+                rankData.szName = pro.sRankList[i].szName;
+                rankData.uiFightPower = pro.sRankList[i].uiFightPower;
+                rankData.uiJobId = pro.sRankList[i].uiPlayerId % 10 + 11000000;
+                rankData.uiLevel = pro.sRankList[i].uiLevel;
+                rankData.uiPlayerId = pro.sRankList[i].uiPlayerId;
 
-                mstRankBriefData.Add(stRankData);
+                mstRankBriefData.Add(rankData);
                 
 
                 
@@ -108,16 +106,14 @@ public class RankManager : SingletonObject<RankManager>
                 this.m_binit = false;
             for (int i = 0, iCount = pro.sRankList.Count; i < iCount; ++i)
             {
-                stRankData stRankData;
+                stRankData rankData = new stRankData();
+                rankData.szName = pro.sRankList[i].szName;
+                rankData.uiFightPower = pro.sRankList[i].uiFightPower;
+                rankData.uiJobId = pro.sRankList[i].uiPlayerId % 10 + 11000000;       
+                rankData.uiLevel = pro.sRankList[i].uiLevel;
+                rankData.uiPlayerId = pro.sRankList[i].uiPlayerId;
 
-                stRankData = new stRankData();
-                stRankData.szName = pro.sRankList[i].szName;
-                stRankData.uiFightPower = pro.sRankList[i].uiFightPower;
-                stRankData.uiJobId = pro.sRankList[i].uiPlayerId % 10 + 11000000;       
-                stRankData.uiLevel = pro.sRankList[i].uiLevel;
-                stRankData.uiPlayerId = pro.sRankList[i].uiPlayerId;
-
-                mstRankBriefData.Add(stRankData);
+                mstRankBriefData.Add(rankData);
             }
 
             uiSelfRank = pro.uiSelfRank;

@@ -197,7 +197,7 @@ public class RankMediator : BaseMediator
         // plvl is used here without the null check done above, so the server list object must
         // exist.
         m_uipServerPanel = plvl.GetComponent<UIPanel>();
-        m_uipMyinfoPanel = m_goMyInfo.gameObject.transform.parent.gameObject.GetComponent<UIPanel>();
+        m_uipMyinfoPanel = m_goMyInfo.transform.parent.gameObject.GetComponent<UIPanel>();
         
         m_clPreName = panel.GetElementBase("(Label)name") as CLabel;
         m_csMy_Role = panel.GetElementBase("(Sprite)topcareer") as CSprite;
@@ -298,7 +298,7 @@ public class RankMediator : BaseMediator
 		stHomeAvatarInfo homeinfo = player.GetHomeAvatarInfo();
         SingletonObject<RankInfoMediator>.GetInst().Name = homeinfo.szPlayerName;
         SingletonObject<RankInfoMediator>.GetInst().RankValue = (int)SingletonObject<RankManager>.GetInst().uiSelfRank;
-        m_strkRankData.szName =Common.SetPlayerName( homeinfo.szPlayerName).ToString();
+        m_strkRankData.szName =Common.SetPlayerName( homeinfo.szPlayerName);
         
         m_strkRankData.uiFightPower = player.GetPlayerGS();
         
@@ -760,10 +760,9 @@ public class RankMediator : BaseMediator
              m_csMy_Gs[i].SetActive(true);
          }
          int index = 0;
-         string str = gsnum.ToString();
-         while (index < str.Length)
+         while (index < gs.Length)
          {
-             m_csMy_Gs[index].SetSprite("number_power_" + str[index], false);
+             m_csMy_Gs[index].SetSprite("number_power_" + gs[index], false);
              ++index;
          }
          while (index < m_csMy_Gs.Length)

@@ -100,7 +100,7 @@ public class RankModelEquip
     /// </summary>
     void SetRank(int myrank)
     {
-        string strings = myrank.ToString();
+        string rankstring = myrank.ToString();
         m_csMy_Rank[0].SetActive(true);
         // Ranks above 3 use the plain faded floor. Ranks 1-3 are given medal floors below at full
         // alpha.
@@ -110,7 +110,7 @@ public class RankModelEquip
             m_csRankfloor.SetAlpha(0.3f);
         }
 
-        if (strings.Length < 2)
+        if (rankstring.Length < 2)
         {
             m_csMy_Rank[0].SetActive(false);
             // Ranks 1-3 show only the medal floor, with no digit sprite.
@@ -131,17 +131,17 @@ public class RankModelEquip
             }
             else
             {
-                m_csMy_Rank[0].SetSprite("list_" + strings[0], true);
+                m_csMy_Rank[0].SetSprite("list_" + rankstring[0], true);
                 m_csMy_Rank[0].SetActive(true);
             }
 
             m_goMy_Rank[0].SetActive(true);
             m_goMy_Rank[1].SetActive(false);
         }
-        else if (strings.Length < 3)
+        else if (rankstring.Length < 3)
         {
-            m_csMy_Rank[1].SetSprite("list_" + strings[0], true);
-            m_csMy_Rank[2].SetSprite("list_" + strings[1], true);
+            m_csMy_Rank[1].SetSprite("list_" + rankstring[0], true);
+            m_csMy_Rank[2].SetSprite("list_" + rankstring[1], true);
             // A leading 1 is placed at -326 rather than -332, e.g. 15 versus 25. The later digits
             // are then chained off each sprite's width.
             if (myrank/10 == 1)
@@ -163,9 +163,9 @@ public class RankModelEquip
         }
         else
         {
-            m_csMy_Rank[1].SetSprite("list_" + strings[0], true);
-            m_csMy_Rank[2].SetSprite("list_" + strings[1], true);
-            m_csMy_Rank[3].SetSprite("list_" + strings[2], true);
+            m_csMy_Rank[1].SetSprite("list_" + rankstring[0], true);
+            m_csMy_Rank[2].SetSprite("list_" + rankstring[1], true);
+            m_csMy_Rank[3].SetSprite("list_" + rankstring[2], true);
             // Ranks 100-199 start at -340, others at -334.
             if (myrank/100 == 1)
             {
@@ -219,8 +219,8 @@ public class RankModelEquip
         {
             gsnum = 999999;
         }
-        string strings = gsnum.ToString();
-        m_csGsfloor.SetSpriteSize(new Vector2(50 + 20*strings.Length, m_csGsfloor.GetSpriteSize().y));
+        string gs = gsnum.ToString();
+        m_csGsfloor.SetSpriteSize(new Vector2(50 + 20*gs.Length, m_csGsfloor.GetSpriteSize().y));
         // All slots are shown first, then those past the digit count are hidden again. This is
         // needed because rows are reused with different digit counts.
         for (int i = 0; i < gsSprites.Length; i++)
@@ -228,7 +228,6 @@ public class RankModelEquip
             gsSprites[i].SetActive(true);
         }
 
-        string gs = gsnum.ToString();
         for (int i = 0; i < gs.Length; i++)
         {
             gsSprites[i].SetSprite("number_power_" + gs[i]);

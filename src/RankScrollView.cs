@@ -167,14 +167,11 @@ public class RankScrollview : UIScrollView
         }
         m_tTransList.Clear();
         mList.Clear();
-        Transform A = null;
         // Rows are matched to mPanelLists by child index, so the component's children and
         // ComponentList must share the same order.
         for (int i = 0, imax = DynamicComponent.childCount; i < imax; i++)
         {
-            A = DynamicComponent.GetChild(i);
-
-            m_tTransList.Add(A);
+            m_tTransList.Add(DynamicComponent.GetChild(i));
         }
 
         if (relative.y > 0)

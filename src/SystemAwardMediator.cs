@@ -46,10 +46,9 @@ public class SystemAwardMediator : BillboardMediator
         m_labItemText.SetAlpha = 1;
 
         string spritename = string.Empty;
-        string text = string.Empty;
         // The count is shown as "x" plus the number, e.g. 5 becomes "x5". Equipment puts its show
         // name in front.
-        text = "x" + number.ToString();
+        string text = "x" + number.ToString();
 
         // The item table is checked first, then the equipment table. If neither has the id, only
         // the "x" count text is set and the icon is left as it was.
@@ -82,7 +81,7 @@ public class SystemAwardMediator : BillboardMediator
             MyLog.LogError("task award item's sprite is null");
         }
 
-        m_labItemText.Text = text.ToString();
+        m_labItemText.Text = text;
 
         CPlayer player = SingletonObject<CPlayer>.GetInst();
 
